@@ -30,8 +30,9 @@ namespace CAPS.Connectors
                 {
                     // Console.Read returns one character at a time, so the Enter keystroke's
                     // line-break characters also arrive here and fall through the switch
-                    // unmatched.
-                    char ch = (char)Console.Read();
+                    // unmatched. At end of input it returns -1, which quits as q does.
+                    int read = Console.Read();
+                    char ch = read == -1 ? 'q' : (char)read;
 
                     switch (ch)
                     {

@@ -46,4 +46,11 @@ public class ConsoleClientTests
         Assert.Contains("Invoker is already started.", output);
         Assert.Contains("Invoker stopped.\nQuitting...", output);
     }
+
+    [Fact]
+    public void EndOfInputWhileRunningStopsAndQuits()
+    {
+        string output = Run("s");
+        Assert.Contains("Invoker stopped.\nQuitting...", output);
+    }
 }
